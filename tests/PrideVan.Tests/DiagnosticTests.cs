@@ -1,6 +1,8 @@
 using System;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -12,6 +14,27 @@ namespace PrideVan.Tests
     /// </summary>
     public class DiagnosticTests
     {
+        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        [Fact]
+        public void TheStripLabelCountsTheStepAndCutsMessagesLongerThan37Characters()
+        {
+            using (var form = new frmGarredexDiagnostic())
+            {
+                typeof(frmGarredexDiagnostic).GetField("nTotalSteps", Private).SetValue(form, 3);
+                typeof(frmGarredexDiagnostic).GetField("nCurrentStep", Private).SetValue(form, 1);
+                MethodInfo progressChanged = typeof(frmGarredexDiagnostic).GetMethod("bgwPotatoDiagnostics_ProgressChanged", Private);
+                ToolStripItemCollection strip = ((ToolStrip)form.Controls["toolStrip1"]).Items;
+
+                progressChanged.Invoke(form, new object[] { null, new ProgressChangedEventArgs(33, new string('a', 38)) });
+                Assert.Equal("(1/3) " + new string('a', 34) + "...", strip["toolStripLabel1"].Text);
+
+                progressChanged.Invoke(form, new object[] { null, new ProgressChangedEventArgs(66, new string('b', 37)) });
+                Assert.Equal("(2/3) " + new string('b', 37), strip["toolStripLabel1"].Text);
+                Assert.Equal(66, ((ToolStripProgressBar)strip["toolStripProgressBar1"]).Value);
+            }
+        }
+
         [Theory]
         [InlineData(true, 4)]
         [InlineData(false, 3)]
