@@ -10,7 +10,8 @@ using Xunit;
 namespace PrideVan.Tests
 {
     /// <summary>
-    /// Runs the diagnostic through the stand-ins in stubs/, which the test command puts first on PATH.
+    /// The diagnostic run: its progress steps, and the whole run through the stand-ins in stubs/,
+    /// which the test command puts first on PATH.
     /// </summary>
     public class DiagnosticTests
     {
