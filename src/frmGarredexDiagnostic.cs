@@ -106,7 +106,7 @@ namespace PrideVan
             this.ExecuteCMDProcess("if not exist \"" + Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\Garredex-Diag\" MKDIR \"" + Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "\\Garredex-Diag\"");
 
             // Collect infos
-            worker.ReportProgress(100 / nTotalSteps * nCurrentStep, sMSInfoMsg);
+            worker.ReportProgress(100 / nTotalSteps * 1, sMSInfoMsg);
             // On XP, msinfo32 is started by its full path under Common Files rather than through
             // cmd.
             if (IsXP())
@@ -121,7 +121,7 @@ namespace PrideVan
             }
 
             // Collect infos
-            worker.ReportProgress(100 / nTotalSteps * nCurrentStep, sDxDiagMsg);
+            worker.ReportProgress(100 / nTotalSteps * 2, sDxDiagMsg);
 
             // Dirty patch needed #dxdiagDirectX Diagnostic Tool is not a recognized command
             if (IsXP())
@@ -141,7 +141,7 @@ namespace PrideVan
             {
                 // This step is reported only when the trace is checked, which matches the extra
                 // step counted in nTotalSteps.
-                worker.ReportProgress(100 / nTotalSteps * nCurrentStep, sTrace1Msg);
+                worker.ReportProgress(100 / nTotalSteps * 3, sTrace1Msg);
                 // ">>" appends the pathping output to the end of diag.txt, so dxdiag's report is
                 // kept above it. Only cmd understands the redirection, which is why this goes
                 // through ExecuteCMDProcess.
@@ -197,7 +197,10 @@ namespace PrideVan
                 process.Start();
 
                 // Return result
-                return process.StandardOutput.ReadToEnd();
+                using (process)
+                {
+                    return process.StandardOutput.ReadToEnd();
+                }
             }
             catch (Exception ex)
             {
