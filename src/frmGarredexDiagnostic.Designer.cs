@@ -31,7 +31,7 @@ namespace PrideVan
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmGarredexDiagnostic));
             this.btnStart = new System.Windows.Forms.Button();
             this.cbTrace = new System.Windows.Forms.CheckBox();
-            this.bgwPotatoDiagnostics = new System.ComponentModel.BackgroundWorker();
+            this.bgwDiagnostics = new System.ComponentModel.BackgroundWorker();
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
             this.toolStripProgressBar1 = new System.Windows.Forms.ToolStripProgressBar();
             this.toolStripLabel1 = new System.Windows.Forms.ToolStripLabel();
@@ -65,13 +65,13 @@ namespace PrideVan
             this.cbTrace.Name = "cbTrace";
             this.cbTrace.UseVisualStyleBackColor = true;
             // 
-            // bgwPotatoDiagnostics
+            // bgwDiagnostics
             // 
-            this.bgwPotatoDiagnostics.WorkerReportsProgress = true;
-            this.bgwPotatoDiagnostics.WorkerSupportsCancellation = true;
-            this.bgwPotatoDiagnostics.DoWork += new System.ComponentModel.DoWorkEventHandler(this.bgwPotatoDiagnostics_DoWork);
-            this.bgwPotatoDiagnostics.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.bgwPotatoDiagnostics_ProgressChanged);
-            this.bgwPotatoDiagnostics.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.bgwPotatoDiagnostics_RunWorkerCompleted);
+            this.bgwDiagnostics.WorkerReportsProgress = true;
+            this.bgwDiagnostics.WorkerSupportsCancellation = true;
+            this.bgwDiagnostics.DoWork += new System.ComponentModel.DoWorkEventHandler(this.bgwDiagnostics_DoWork);
+            this.bgwDiagnostics.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.bgwDiagnostics_ProgressChanged);
+            this.bgwDiagnostics.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.bgwDiagnostics_RunWorkerCompleted);
             // 
             // toolStrip1
             // 
@@ -190,7 +190,7 @@ namespace PrideVan
 
         private System.Windows.Forms.Button btnStart;
         private System.Windows.Forms.CheckBox cbTrace;
-        private System.ComponentModel.BackgroundWorker bgwPotatoDiagnostics;
+        private System.ComponentModel.BackgroundWorker bgwDiagnostics;
         private System.Windows.Forms.ToolStrip toolStrip1;
         private System.Windows.Forms.ToolStripLabel toolStripLabel1;
         private System.Windows.Forms.ComboBox cbLanguage;

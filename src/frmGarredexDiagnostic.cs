@@ -61,7 +61,7 @@ namespace PrideVan
             this.tbMessage.Text = String.Format("{0} @ {1}", sStartedMsg, DateTime.Now);
 
             // Start the worker
-            bgwPotatoDiagnostics.RunWorkerAsync();
+            bgwDiagnostics.RunWorkerAsync();
         }       
 
         /// <summary>
@@ -218,7 +218,7 @@ namespace PrideVan
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void bgwPotatoDiagnostics_DoWork(object sender, DoWorkEventArgs e)
+        private void bgwDiagnostics_DoWork(object sender, DoWorkEventArgs e)
         {
             // DoWork is raised by the BackgroundWorker itself, so the sender is always that
             // worker.
@@ -231,7 +231,7 @@ namespace PrideVan
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void bgwPotatoDiagnostics_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        private void bgwDiagnostics_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
             // ProgressChanged runs on the UI thread, so the controls can be touched here directly.
             try
@@ -262,7 +262,7 @@ namespace PrideVan
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void bgwPotatoDiagnostics_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        private void bgwDiagnostics_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // sStart holds the "Start" text in the current language. This is needed because
             // btnStart's text was replaced by sCheckMsg during the run.

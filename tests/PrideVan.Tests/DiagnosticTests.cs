@@ -24,7 +24,7 @@ namespace PrideVan.Tests
             {
                 typeof(frmGarredexDiagnostic).GetField("nTotalSteps", Private).SetValue(form, 3);
                 typeof(frmGarredexDiagnostic).GetField("nCurrentStep", Private).SetValue(form, 1);
-                MethodInfo progressChanged = typeof(frmGarredexDiagnostic).GetMethod("bgwPotatoDiagnostics_ProgressChanged", Private);
+                MethodInfo progressChanged = typeof(frmGarredexDiagnostic).GetMethod("bgwDiagnostics_ProgressChanged", Private);
                 ToolStripItemCollection strip = ((ToolStrip)form.Controls["toolStrip1"]).Items;
 
                 progressChanged.Invoke(form, new object[] { null, new ProgressChangedEventArgs(33, new string('a', 38)) });
