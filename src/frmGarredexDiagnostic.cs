@@ -89,7 +89,7 @@ namespace PrideVan
         /// </summary>
         /// <param name="worker"></param>
         /// <param name="e"></param>
-        public void PreformDiagnostic(BackgroundWorker worker, DoWorkEventArgs e)
+        public void PerformDiagnostic(BackgroundWorker worker, DoWorkEventArgs e)
         {
             // dtStart is overwritten at the start of every run.
             dtStart = DateTime.Now;
@@ -223,7 +223,7 @@ namespace PrideVan
             // DoWork is raised by the BackgroundWorker itself, so the sender is always that
             // worker.
             BackgroundWorker worker = sender as BackgroundWorker;
-            PreformDiagnostic(worker, e);
+            PerformDiagnostic(worker, e);
         }
 
         /// <summary>
