@@ -79,13 +79,13 @@ namespace PrideVan
         /// <returns></returns>
         public static bool IsLocal(DirectoryInfo dir)
         {
-            foreach (DriveInfo share in DriveInfo.GetDrives())
+            foreach (DriveInfo drive in DriveInfo.GetDrives())
             {
                 // The comparison is exact against drive names such as "C:\". A UNC start path
                 // matches no drive.
-                if (dir.Root.FullName.Equals(share.Name))
+                if (dir.Root.FullName.Equals(drive.Name))
                 {
-                    if (share.DriveType == DriveType.Network)
+                    if (drive.DriveType == DriveType.Network)
                     {
                         // A mapped network drive counts as not local.
                         return false;
