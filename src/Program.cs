@@ -17,7 +17,7 @@ namespace PrideVan
         static void Main()
         {
             // Only run if Local
-            if (Program.IsLocal(new DirectoryInfo(Application.StartupPath.ToString())))
+            if (Program.IsLocal(new DirectoryInfo(Application.StartupPath)))
             {
                 // Visual styles must be enabled before any window is created.
                 Application.EnableVisualStyles();
@@ -112,8 +112,7 @@ namespace PrideVan
             // Under UAC, a non-elevated token does not report the Administrator role, even for an
             // admin account.
             WindowsPrincipal wp = new WindowsPrincipal(WindowsIdentity.GetCurrent());
-            bool isAdmin = wp.IsInRole(WindowsBuiltInRole.Administrator);
-            if (isAdmin)
+            if (wp.IsInRole(WindowsBuiltInRole.Administrator))
                 return true;
 
             // If the process is not already running in 

@@ -71,10 +71,8 @@ namespace PrideVan
         public bool IsXP()
         {
             // Any Windows that reports major version 5 takes the XP paths below.
-            OperatingSystem os = Environment.OSVersion;
-
             // Check OS
-            if (os.Version.Major != 5 ) // major 5 is XP
+            if (Environment.OSVersion.Version.Major != 5 ) // major 5 is XP
             {
                 return false;
             }
@@ -222,8 +220,7 @@ namespace PrideVan
         {
             // DoWork is raised by the BackgroundWorker itself, so the sender is always that
             // worker.
-            BackgroundWorker worker = sender as BackgroundWorker;
-            PerformDiagnostic(worker, e);
+            PerformDiagnostic(sender as BackgroundWorker, e);
         }
 
         /// <summary>
